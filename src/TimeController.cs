@@ -226,6 +226,15 @@ public GameObject robo3kick;
 		
 	}
 	
+	/// <summary>
+	/// Started by the tap on fixCrane: once fixAnim's clip has played, Delay completes the level.
+	/// </summary>
+	IEnumerator fixcran()
+	{
+		StartCoroutine("Delay", fixAnim.GetComponent<Animation>().clip.length);
+		yield break;
+	}
+
 	IEnumerator Delay(float t)
 	{
 	

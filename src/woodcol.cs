@@ -19,6 +19,7 @@ public class woodcol : MonoBehaviour {
 
 		if(col.collider.tag=="ground")
 		{
+			StartCoroutine("anim");
 				}
 	}
 
