@@ -19,8 +19,6 @@ namespace UnityEngine
 		// Copies a GameObject with its components, placed at the given pose.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
-			if (original == null)
-				throw new ArgumentException ("The Object you want to instantiate is null.");
 			GameObject source = (GameObject)original;
 			GameObject copy = new GameObject (source.name + "(Clone)");
 			copy.tag = source.tag;
