@@ -4,12 +4,6 @@ using Xunit;
 
 public class DrivingTests : GameTest
 {
-	static Vector2 Screen (GameObject button)
-	{
-		Vector3 p = Stage.camera.WorldToScreenPoint (button.transform.position);
-		return new Vector2 (p.x, p.y);
-	}
-
 	[Fact]
 	public void PadsDriveBrakeAndPauseTheCar ()
 	{
@@ -52,10 +46,10 @@ public class DrivingTests : GameTest
 		Stage.Open (3);
 		CarController car = Car ("car");
 		Engine.Frame ();
-		Engine.Touches (new Touch { position = Screen (car.GasPad), phase = TouchPhase.Began });
+		Engine.Touches (new Touch { position = ScreenPoint (car.GasPad), phase = TouchPhase.Began });
 		Engine.Frames (2);
 		Assert.Equal (300, Torque (car, 3));
-		Engine.Touches (new Touch { position = Screen (car.BreakPad), phase = TouchPhase.Began });
+		Engine.Touches (new Touch { position = ScreenPoint (car.BreakPad), phase = TouchPhase.Began });
 		Engine.Frame ();
 		Assert.Equal (500, Brake (car, 2));
 		Engine.Touches ();

@@ -17,9 +17,15 @@ public abstract class GameTest
 		carhit.enemy1dead = false;
 	}
 
+	protected static Vector2 ScreenPoint (GameObject button)
+	{
+		Vector3 p = Stage.camera.WorldToScreenPoint (button.transform.position);
+		return new Vector2 (p.x, p.y);
+	}
+
 	protected static void Hold (GameObject button)
 	{
-		Engine.Press (Stage.camera.WorldToScreenPoint (button.transform.position));
+		Engine.Press (ScreenPoint (button));
 		Engine.Frames (2);
 	}
 

@@ -214,10 +214,14 @@ namespace UnityEngine
 		static object Invoke (Behaviour b, string name, object argument)
 		{
 			MethodInfo m = b is MonoBehaviour ? Find (b.GetType (), name, argument != null) : null;
-			if (m == null)
-				return null;
+			return m == null ? null : Run (m, b, argument != null ? new[] { argument } : null);
+		}
+
+		// Calls the found method, letting the script's own exception through as it was thrown.
+		static object Run (MethodInfo m, Behaviour b, object[] arguments)
+		{
 			try {
-				return m.Invoke (b, argument != null ? new[] { argument } : null);
+				return m.Invoke (b, arguments);
 			} catch (TargetInvocationException e) {
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 				throw;
@@ -228,11 +232,13 @@ namespace UnityEngine
 		internal static bool Send (GameObject target, string name, object argument)
 		{
 			bool received = false;
-			foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour> ().ToList ())
-				if (Find (b.GetType (), name, argument != null) != null) {
+			foreach (MonoBehaviour b in target.components.OfType<MonoBehaviour> ().ToList ()) {
+				MethodInfo m = Find (b.GetType (), name, argument != null);
+				if (m != null) {
 					received = true;
-					Invoke (b, name, argument);
+					Run (m, b, argument != null ? new[] { argument } : null);
 				}
+			}
 			return received;
 		}
 
@@ -243,7 +249,7 @@ namespace UnityEngine
 				Debug.LogError ("Coroutine '" + name + "' couldn't be started!");
 				return;
 			}
-			Routine r = new Routine { owner = owner, name = name, steps = (IEnumerator)Invoke (owner, name, withArgument ? argument : null) };
+			Routine r = new Routine { owner = owner, name = name, steps = (IEnumerator)Run (m, owner, withArgument ? new[] { argument } : null) };
 			routines.Add (r);
 			Step (r);
 		}
