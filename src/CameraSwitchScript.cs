@@ -17,7 +17,10 @@ public class CameraSwitchScript : MonoBehaviour {
 
 
 	void Awake(){
-		InsideCamera = GameObject.FindWithTag ("innerCamera");
+		// FindWithTag finds only active objects; the inner camera starts off, so the inspector's
+		// reference is kept when nothing is found.
+		if (InsideCamera == null)
+			InsideCamera = GameObject.FindWithTag ("innerCamera");
 	}
 	void Start () {
 		// Only levels 0 to 20 look up the main camera here. Other levels need UpperCamera assigned

@@ -451,13 +451,15 @@ void Update ()
 			GetCollider (1).steerAngle = steer;
 			
 			
-			// While braking, the rear drive torque is zeroed so the wheels do not push against the
-			// brakes.
+			// While braking, the drive torque of all four wheels is zeroed so they do not push against
+			// the brakes.
 			if (brake > 0) {
 				GetCollider (0).brakeTorque = brake;
 				GetCollider (1).brakeTorque = brake;
 				GetCollider (2).brakeTorque = brake;
 				GetCollider (3).brakeTorque = brake;
+				GetCollider (0).motorTorque = 0;
+				GetCollider (1).motorTorque = 0;
 				GetCollider (2).motorTorque = 0;
 				GetCollider (3).motorTorque = 0;
 			} else {
@@ -539,7 +541,7 @@ void Update ()
 	}
 
 	/// <summary>
-	/// Stops the car with a brake torque of 0.9 × mass on all four wheels and no rear drive torque.
+	/// Stops the car with a brake torque of 0.9 × mass and no drive torque on all four wheels.
 	/// </summary>
 	public void Pause(bool val)
 	{
@@ -553,6 +555,8 @@ void Update ()
 						GetCollider (1).brakeTorque = GetComponent<Rigidbody> ().mass * 0.9f;
 						GetCollider (2).brakeTorque = GetComponent<Rigidbody> ().mass * 0.9f;
 						GetCollider (3).brakeTorque = GetComponent<Rigidbody> ().mass * 0.9f;
+						GetCollider (0).motorTorque = 0;
+						GetCollider (1).motorTorque = 0;
 						GetCollider (2).motorTorque = 0;
 						GetCollider (3).motorTorque = 0;
 	}

@@ -14,6 +14,7 @@ public class DestroyThing : MonoBehaviour
     /// </summary>
     static bool hummerOn = true;
     private static int hummerCount;
+    bool hummerDestroying;
 
     public GameObject hummer, hummerSmoke, hummerFire, hummerLife1, hummerlife2, hummerlife3, MainCamera;
 
@@ -83,7 +84,12 @@ public class DestroyThing : MonoBehaviour
 		
 			hummerlife3 .gameObject.GetComponent<Renderer>().material = newMaterial;
 			hummerFire.SetActive(true);
-			StartCoroutine("hummerDestroy");
+			// Started once: the count stays at 75 or more in every frame after.
+			if (!hummerDestroying)
+			{
+				hummerDestroying = true;
+				StartCoroutine("hummerDestroy");
+			}
 
 		}
 	

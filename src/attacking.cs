@@ -54,8 +54,9 @@ public class attacking : MonoBehaviour {
 						Vector3 tempDirection = raycube.transform.TransformDirection (Vector3.forward * 1f);
 						Debug.DrawRay (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), tempDirection, Color.red); 
 
-						// A miss leaves b_enemychecker as it was; only a hit within 1 unit updates
-						// it.
+						// Cleared first, so it holds only in a frame where the one-unit ray from raycube
+						// hits another enemy.
+						b_enemychecker = false;
 						if (Physics.Raycast (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), tempDirection, out hit, 1f)) {
 
 								if (hit.collider.tag == "Enemy") {

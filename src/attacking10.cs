@@ -54,8 +54,9 @@ public class attacking10 : MonoBehaviour
 
             Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward * 1f);
             Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
-            // This is a one-unit ray from raycube. If it hits nothing, the flag keeps its last
-            // value rather than clearing.
+            // Cleared first, so it holds only in a frame where the one-unit ray from raycube
+            // hits another enemy.
+            b_enemychecker = false;
             if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 1f))
             {
                 if (hit.collider.tag == "Enemy")

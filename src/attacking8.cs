@@ -49,8 +49,9 @@ public class attacking8 : MonoBehaviour
 			Vector3 forward = raycube.transform.TransformDirection (Vector3.forward * 1);
 			Debug.DrawRay (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
 
-			// Only a hit within 1 unit updates b_enemychecker. When the ray hits nothing, the
-			// previous value is kept.
+			// Cleared first, so it holds only in a frame where the one-unit ray from raycube
+			// hits another enemy.
+			b_enemychecker = false;
 			if (Physics.Raycast (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1f)) {
 
 				if (hit.collider.tag == "Enemy") {

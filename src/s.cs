@@ -9,6 +9,7 @@ public class s : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (!transform.GetComponent<AudioSource>().isPlaying)
 			transform.GetComponent<AudioSource>().Play();	
 	}
 }

@@ -43,15 +43,18 @@ public class DrivingTests : GameTest
 	public void TouchesDriveAndBrakeTheCarOnAPhone ()
 	{
 		Application.platform = RuntimePlatform.Android;
+		PlayerPrefs.SetInt ("fourwheeldrive", 1);
 		Stage.Open (3);
 		CarController car = Car ("car");
 		Engine.Frame ();
 		Engine.Touches (new Touch { position = ScreenPoint (car.GasPad), phase = TouchPhase.Began });
 		Engine.Frames (2);
 		Assert.Equal (300, Torque (car, 3));
+		Assert.Equal (300, Torque (car, 0));
 		Engine.Touches (new Touch { position = ScreenPoint (car.BreakPad), phase = TouchPhase.Began });
 		Engine.Frame ();
 		Assert.Equal (500, Brake (car, 2));
+		Assert.Equal (0, Torque (car, 0));
 		Engine.Touches ();
 		Engine.Frame ();
 		Assert.Equal (0, Brake (car, 2));
@@ -260,9 +263,12 @@ public class DrivingTests : GameTest
 		Stage.Open (3);
 		GameObject inner = Stage.Obj ("inner", 0, 0, 50);
 		inner.tag = "innerCamera";
+		inner.SetActive (false);
 		GameObject icon = Stage.Get ("icon");
 		Sprite off = icon.GetComponent<SpriteRenderer> ().sprite = new Sprite ();
-		CameraSwitchScript toggle = Stage.Add<CameraSwitchScript> (icon);
+		CameraSwitchScript toggle = icon.AddComponent<CameraSwitchScript> ();
+		toggle.InsideCamera = inner;
+		Stage.Fill (toggle);
 		Engine.Frame ();
 		Stage.Tap (icon);
 		Assert.True (inner.activeSelf);

@@ -122,6 +122,21 @@ public class FightTests : GameTest
 	}
 
 	[Fact]
+	public void EnemyChasesAgainOnceTheEnemyAheadHasGone ()
+	{
+		Stage.Fight (3);
+		attacking7 enemy = Stage.Enemy<attacking7> (0, -3);
+		GameObject ahead = Stage.Obj ("ahead", 0, 0, -1.6f);
+		ahead.tag = "Enemy";
+		ahead.AddComponent<BoxCollider> ();
+		Engine.Frame ();
+		Assert.True (enemy.GetComponent<CharterScript> ().enabled);
+		ahead.SetActive (false);
+		Engine.Frame ();
+		Assert.False (enemy.GetComponent<CharterScript> ().enabled);
+	}
+
+	[Fact]
 	public void SeventhHitEndsTheLevel ()
 	{
 		Stage.Fight (3);
@@ -188,6 +203,9 @@ public class FightTests : GameTest
 		Assert.Equal ("none", Stage.Dialog ());
 		Engine.Seconds (0.2f);
 		Assert.Equal ("successDialog", Stage.Dialog ());
+		Assert.Equal (9, PlayerPrefs.GetInt ("myCash3"));
+		Time.timeScale = 1;
+		Engine.Seconds (7);
 		Assert.Equal (9, PlayerPrefs.GetInt ("myCash3"));
 	}
 
