@@ -36,7 +36,7 @@ public class CameraSwitchScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// A tap counts only when it lands on this icon as seen through UpperCamera.
-		if (Input.GetMouseButtonDown (0) && Mybutton.HitChecker (this.transform.gameObject, UpperCamera) == true) {
+		if (Input.GetMouseButtonDown (0) && Mybutton.HitChecker (gameObject, UpperCamera)) {
 			GetComponent<AudioSource> ().PlayOneShot (clip);
 
 			if (FlagForCameraChange == false) {	

@@ -48,7 +48,7 @@ public class CarController : MonoBehaviour
 	public float totalRotation = 0f;
 	private bool reachedMaxRotation = false;
 	private bool isMouseUp = false;
-	int platform;
+	RuntimePlatform platform;
 	RaycastHit hitt;
 	public int i;
 	RaycastHit hit,hit2;
@@ -91,8 +91,8 @@ public class CarController : MonoBehaviour
 		apply_brakes = false;
 
 		
-		platform = (int)Application.platform;
-		carscript = (CarController)transform.GetComponent("CarController");
+		platform = Application.platform;
+		carscript = GetComponent<CarController> ();
 		flag = false;
 		// Each pad keeps its height and depth, and its x is moved in from the right screen edge by
 		// Utils.getX(70), (180) and (100).
@@ -114,7 +114,7 @@ public class CarController : MonoBehaviour
 		// Example: the default of 15 gives 270 / 15 = 18.
 		divider = 270.0f / PlayerPrefs.GetInt ("steer", 15);
 		// A missing key reads as 0, which means two-wheel drive.
-		isFourWheelDrive = PlayerPrefs.GetInt ("fourwheeldrive")==1?true:false;
+		isFourWheelDrive = PlayerPrefs.GetInt ("fourwheeldrive")==1;
 		  handleTexture = (Texture2D)Resources.Load ("handle", typeof(Texture2D));
 
 		carIdle_audio = gameObject.AddComponent<AudioSource> ();
@@ -199,7 +199,7 @@ void Update ()
 			// On phones, lifting every finger releases both pedals, even if no touch ended over a
 			// pad.
 			if (touches == 0) {
-				if (platform == (int)RuntimePlatform.IPhonePlayer || platform == (int)RuntimePlatform.Android) {
+				if (platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android) {
 					power = 0f;
 					brake = 0f;
 					apply_brakes = false;
@@ -218,7 +218,7 @@ void Update ()
 				
 			//##############################################################################################
 			// Pc and Mac version 
-			if (platform == (int)RuntimePlatform.OSXEditor || platform == (int)RuntimePlatform.WindowsEditor) {
+			if (platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor) {
 						
 				ray = hcamera.ScreenPointToRay (Input.mousePosition);
 				if (Physics.Raycast (ray, out hit)) {
@@ -444,7 +444,7 @@ void Update ()
 
 				
 			}
-			power = power * enginePower * 1.0f;
+			power = power * enginePower;
 			
 			
 			GetCollider (0).steerAngle = steer;

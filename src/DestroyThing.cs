@@ -64,7 +64,7 @@ public class DestroyThing : MonoBehaviour
 		print("Counter "+count);
 
         // Example: a cash of 3 displays as "3 $".
-        TotalCash.text = cash + " $".ToString();
+        TotalCash.text = cash + " $";
 		print ("HummerCount    :" +hummerCount);
 
 		// Damage stages appear at 25, 50 and 75 hits on the target car.

@@ -108,7 +108,7 @@ public GameObject robo3kick;
 		
 		if (Input.GetKeyUp (KeyCode.Escape))
 			if(Application.platform == RuntimePlatform.Android)
-				Application.LoadLevel ((0));
+				Application.LoadLevel (0);
 		
 		ray = cam.ScreenPointToRay (Input.mousePosition);
 

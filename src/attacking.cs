@@ -51,13 +51,13 @@ public class attacking : MonoBehaviour {
 		{
 
 		if (heroattack.enemykilled1 == false) {
-						Vector3 tempDirection = raycube.transform.TransformDirection (Vector3.forward * 1f);
-						Debug.DrawRay (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), tempDirection, Color.red); 
+						Vector3 tempDirection = raycube.transform.TransformDirection (Vector3.forward);
+						Debug.DrawRay (raycube.transform.position + frontoffSets, tempDirection, Color.red); 
 
 						// Cleared first, so it holds only in a frame where the one-unit ray from raycube
 						// hits another enemy.
 						b_enemychecker = false;
-						if (Physics.Raycast (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), tempDirection, out hit, 1f)) {
+						if (Physics.Raycast (raycube.transform.position + frontoffSets, tempDirection, out hit, 1f)) {
 
 								if (hit.collider.tag == "Enemy") {
 									print ("ok");

@@ -51,12 +51,12 @@ public class attacking4 : MonoBehaviour
         if (heroattack.enemykilled4 == false)
         {
 
-            Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward * 1f);
-            Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);
+            Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward);
+            Debug.DrawRay(raycube.transform.position + frontoffSets, fwd, Color.red);
             // Cleared first, so it holds only in a frame where the one-unit ray from raycube
             // hits another enemy.
             b_enemychecker = false;
-            if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 1f))
+            if (Physics.Raycast(raycube.transform.position + frontoffSets, fwd, out hit, 1f))
             {
                 if (hit.collider.tag == "Enemy")
                 {

@@ -46,13 +46,13 @@ public class attacking9 : MonoBehaviour
 	{
 		if (!heroattack.enemykilled9) {
 
-			Vector3 forward = raycube.transform.TransformDirection (Vector3.forward * 1);
-			Debug.DrawRay (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, Color.red);
+			Vector3 forward = raycube.transform.TransformDirection (Vector3.forward);
+			Debug.DrawRay (raycube.transform.position + frontoffSets, forward, Color.red);
 
 			// Cleared first, so it holds only in a frame where the one-unit ray from raycube
 			// hits another enemy.
 			b_enemychecker = false;
-			if (Physics.Raycast (raycube.transform.position + new Vector3 (frontoffSets.x, frontoffSets.y, frontoffSets.z), forward, out hit, 1f)) {
+			if (Physics.Raycast (raycube.transform.position + frontoffSets, forward, out hit, 1f)) {
 
 				if (hit.collider.tag == "Enemy") {
 					print ("ok");

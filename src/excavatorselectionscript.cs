@@ -27,7 +27,7 @@ public class excavatorselectionscript : MonoBehaviour {
 		sel = false;
 		exnumber = 1;
 
-		totalSCore.text = string.Empty+PlayerPrefs.GetInt ("myCash3").ToString()+" $";
+		totalSCore.text = PlayerPrefs.GetInt ("myCash3")+" $";
 
 	}
 
@@ -40,7 +40,7 @@ public TextMesh totalSCore;
 	void Update () {
 		if (Input.GetKeyUp (KeyCode.Escape))
 			if(Application.platform == RuntimePlatform.Android)
-				Application.LoadLevel ((Application.loadedLevel-1));
+				Application.LoadLevel (Application.loadedLevel-1);
 
 
 				// Robot 1 is always open; 2 and 3 need at least 2500 and 3000 of saved cash, which

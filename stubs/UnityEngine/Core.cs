@@ -121,14 +121,6 @@ namespace UnityEngine
 			return gameObject.GetComponent<T> ();
 		}
 
-		public Component GetComponent (string type)
-		{
-			foreach (Component c in gameObject.components)
-				if (c.GetType ().Name == type)
-					return c;
-			return null;
-		}
-
 		internal virtual Component CopyFor (GameObject owner)
 		{
 			return (Component)MemberwiseClone ();
