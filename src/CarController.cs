@@ -309,7 +309,6 @@ void Update ()
 						} else 
 						{
 				
-				bool isTouchOnGasPad = false;
 				// First pass: presses and releases, handled per touch by phase.
 				for (i=0;i<touches && !isGameOver;i++) {
 					touch = Input.GetTouch (i);

@@ -69,7 +69,6 @@ public class attacking : MonoBehaviour {
 						}
 			
 						distance = Vector3.Distance (transform.position, hero.transform.position);
-						string heroName = transform.gameObject.name.ToString ();
 		
 						if (distance <= 8 && b_enemychecker == false) {
 								float step = speed * Time.deltaTime;

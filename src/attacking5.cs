@@ -69,7 +69,6 @@ public class attacking5 : MonoBehaviour
                 }
             }
             distance = Vector3.Distance(this.transform.position, hero.transform.position);
-            string assetName = this.transform.gameObject.name.ToString();
             // Beyond 4 units the enemy wanders, from 0.9 to 4 units it walks in, and under 0.9 it
             // attacks.
             if (distance <= 4 && b_enemychecker == false)

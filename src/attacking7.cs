@@ -64,7 +64,6 @@ public class attacking7 : MonoBehaviour
 			}
 
 			distance = Vector3.Distance (transform.position, hero.transform.position);
-			string name = this.gameObject.name.ToString ();
 
 			// Another enemy in front of this one stops it chasing the hero and hands movement back
 			// to CharterScript.

@@ -75,8 +75,7 @@ public class maincharacter : MonoBehaviour
 			joystick.SetActive(false);
 			arrowmen.SetActive(false);
 			GetComponent<Animation>().CrossFade("idle");
-			var camup = GameObject.FindWithTag("MainCamera");
-			camup.SendMessageUpwards("targetrank3");
+			GameObject.FindWithTag("MainCamera").SendMessageUpwards("targetrank3");
 			pizzalady.SetActive(true);
 			StartCoroutine("lvlcomplete2");	
 		}
@@ -89,8 +88,7 @@ public class maincharacter : MonoBehaviour
 		// while time is frozen.
 		yield return new WaitForSeconds (3f);
 		Time.timeScale=0;
-		var camup = GameObject.FindWithTag("MainCamera");
-		camup.GetComponent<GameDialogs>().Dia_Success();
+		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 	}
 	
 	IEnumerator lvlcomplete2()
@@ -99,7 +97,6 @@ public class maincharacter : MonoBehaviour
 		// s in lvlcomplete.
 		yield return new WaitForSeconds (10.2f);
 		Time.timeScale=0f;
-		var camup = GameObject.FindWithTag("MainCamera");
-		camup.GetComponent<GameDialogs>().Dia_Success();
+		GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 	}
 }

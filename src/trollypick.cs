@@ -64,8 +64,7 @@ public class trollypick : MonoBehaviour {
 			// Snaps the player to the reference's X, Z and rotation. The current height is kept.
 			transform.position = new Vector3(parkingRef.transform.position.x,transform.position.y,parkingRef.transform.position.z);
 			transform.rotation=parkingRef.transform.rotation;
-			var camup1 = GameObject.FindWithTag("MainCamera");
-			camup1.SendMessageUpwards("SetTar3");
+			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar3");
 			
 			StartCoroutine("fruitpick");
 		}
@@ -77,8 +76,7 @@ public class trollypick : MonoBehaviour {
 			GetComponent<Animation>().CrossFade("idle");
 			transform.position = new Vector3(parkingRefoil.transform.position.x,transform.position.y,parkingRefoil.transform.position.z);
 			transform.rotation=parkingRefoil.transform.rotation;
-			var camup3 = GameObject.FindWithTag("MainCamera");
-			camup3.SendMessageUpwards("SetTar3");
+			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar3");
 			StartCoroutine("oilpick");
 		}
 		if(col.GetComponent<Collider>().name=="trollycashcounter")
@@ -89,8 +87,7 @@ public class trollypick : MonoBehaviour {
 		    GetComponent<Animation>().CrossFade("idle");
 			transform.position = new Vector3(parkingcash.transform.position.x,transform.position.y,parkingcash.transform.position.z);
 			transform.rotation=parkingcash.transform.rotation;
-			var camup = GameObject.FindWithTag("MainCamera");
-			camup.SendMessageUpwards("ccounter");
+			GameObject.FindWithTag("MainCamera").SendMessageUpwards("ccounter");
 			StartCoroutine("cashcounter1");
 			// The loaded level index decides how checkout ends. Levels 4, 5, 7 and 9 finish the
 			// level; 6, 10 and 12 send the player back to the car. Any other level does neither.
@@ -140,8 +137,7 @@ public class trollypick : MonoBehaviour {
 			milkitem2trolly.SetActive(true);
 		}
 		yield return new WaitForSeconds(1f);
-		var camup1 = GameObject.FindWithTag("MainCamera");
-		camup1.SendMessageUpwards("SetTar11");
+		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar11");
 		moveturnjoystick.SetActive(true);	
 	}
 	
@@ -176,8 +172,7 @@ public class trollypick : MonoBehaviour {
 			chocoitem2trolly.SetActive(true);
 		}
 		yield return new WaitForSeconds(1f);
-		var camup3 = GameObject.FindWithTag("MainCamera");
-		camup3.SendMessageUpwards("SetTar11");
+		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar11");
 		moveturnjoystick.SetActive(true);	
 	}
 	IEnumerator cashcounter1()
@@ -193,8 +188,7 @@ public class trollypick : MonoBehaviour {
 		counter=112;
 		// The joystick and the car trigger stay off for these 7 s.
 		yield return new WaitForSeconds(7f);
-		var camup2 = GameObject.FindWithTag("MainCamera");
-		camup2.SendMessageUpwards("SetTar11");
+		GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar11");
 		moveturnjoystick.SetActive(true);	
 		carcolllide.SetActive(true);
 		
@@ -207,8 +201,7 @@ public class trollypick : MonoBehaviour {
 			// The 9 s wait runs in scaled time, so it has to finish before timeScale is set to 0.
 			yield return new WaitForSeconds(9f);
 		Time.timeScale=0;
-			var camup = GameObject.FindWithTag("MainCamera");
-			camup.GetComponent<GameDialogs>().Dia_Success();
+			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 
 			// The tally figures are fixed per level: a balance of 500 minus an expense of 100
 			// gives 400. Later levels use 500 minus 150, which gives 350.
@@ -223,8 +216,7 @@ public class trollypick : MonoBehaviour {
 		{
 			yield return new WaitForSeconds(9f);
 		Time.timeScale=0;
-			var camup = GameObject.FindWithTag("MainCamera");
-			camup.GetComponent<GameDialogs>().Dia_Success();
+			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 
 			expenseval.text = 150.ToString();
 			curentbalval.text = 500.ToString();
@@ -235,8 +227,7 @@ public class trollypick : MonoBehaviour {
 		{
 			yield return new WaitForSeconds(9f);
 		Time.timeScale=0;
-			var camup = GameObject.FindWithTag("MainCamera");
-			camup.GetComponent<GameDialogs>().Dia_Success();
+			GameObject.FindWithTag("MainCamera").GetComponent<GameDialogs>().Dia_Success();
 			expenseval.text = 150.ToString();
 			curentbalval.text = 500.ToString();
 			totalbalval.text = 350.ToString();
