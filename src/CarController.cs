@@ -531,7 +531,7 @@ void Update ()
 	/// </summary>
 	WheelCollider GetCollider (int n)
 	{
-		return wheels [n].gameObject.GetComponent <WheelCollider> ();
+		return wheels [n].GetComponent <WheelCollider> ();
 	}
 	
 	public void ApplyBreaks ()

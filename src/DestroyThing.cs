@@ -70,19 +70,19 @@ public class DestroyThing : MonoBehaviour
 		// Damage stages appear at 25, 50 and 75 hits on the target car.
 		if (hummerCount >= 25) {
 
-			hummerLife1.gameObject.GetComponent<Renderer>().material = newMaterial;
+			hummerLife1.GetComponent<Renderer>().material = newMaterial;
 			hummerSmoke.SetActive(true);
 
 		}
 
 		if (hummerCount >= 50) {
 
-			hummerlife2.gameObject.GetComponent<Renderer>().material = newMaterial;
+			hummerlife2.GetComponent<Renderer>().material = newMaterial;
 		}
 
 		if (hummerCount >= 75) {
 		
-			hummerlife3 .gameObject.GetComponent<Renderer>().material = newMaterial;
+			hummerlife3.GetComponent<Renderer>().material = newMaterial;
 			hummerFire.SetActive(true);
 			// Started once: the count stays at 75 or more in every frame after.
 			if (!hummerDestroying)
@@ -162,7 +162,7 @@ public class DestroyThing : MonoBehaviour
 		yield return new WaitForSeconds (2);
         // Adds this level's cash to the stored myCash3 total, read back in Update.
         PlayerPrefs.SetInt("myCash3", PlayerPrefs.GetInt("myCash3") + cash);
-        MainCamera.gameObject.GetComponent<GameDialogs>().Dia_Success();
+        MainCamera.GetComponent<GameDialogs>().Dia_Success();
         Time.timeScale = 0.0f;
 	}
 
@@ -227,7 +227,7 @@ public class DestroyThing : MonoBehaviour
     {
         // The push lands 0.5 s after the hit, and animation control returns 1 s after it.
         yield return new WaitForSeconds(0.5f);
-        car.gameObject.GetComponent<Rigidbody>().AddForce(40, 25, 50);
+        car.GetComponent<Rigidbody>().AddForce(40, 25, 50);
         yield return new WaitForSeconds(0.5f);
         JoystickEvent.animationstart = true;
     }

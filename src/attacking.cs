@@ -75,7 +75,7 @@ public class attacking : MonoBehaviour {
 								// CharterScript is turned off while chasing so it does not move
 								// the enemy too, and it is turned back on when the hero leaves
 								// range.
-								transform.gameObject.GetComponent<CharterScript> ().enabled = false;
+								GetComponent<CharterScript> ().enabled = false;
 								transform.LookAt (hero.transform.position);	
 								if (distance < 2.8f) {
 										// The flag lets AttackOnHero start only once per stay
@@ -99,7 +99,7 @@ public class attacking : MonoBehaviour {
 						}
 		
 			else {
-				transform.gameObject.GetComponent<CharterScript> ().enabled = true;
+				GetComponent<CharterScript> ().enabled = true;
 				transform.GetComponent<Animation> ().CrossFade ("walk");
 					StopCoroutine ("AttackOnHero");
 				StopCoroutine ("herohit");
@@ -125,7 +125,7 @@ public class attacking : MonoBehaviour {
 	IEnumerator herohit() {
 		// The 0.2 second delay lets attack1 begin before the hero reacts.
 		yield return new WaitForSeconds (0.2f);
-		anim = hero.gameObject.GetComponent<Animation> ();
+		anim = hero.GetComponent<Animation> ();
 		herohealth.lifecount++;
 		if (lifeCount <= 4) {
 			hero.transform.GetComponent<Animation>().CrossFade("hit");

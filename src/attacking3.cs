@@ -76,7 +76,7 @@ public class attacking3 : MonoBehaviour
                 // At 60 fps this is 2 / 60, about 0.033 units per frame.
                 float step = speed * Time.deltaTime;
                 // Turned off so its own movement does not fight the chase.
-                this.transform.gameObject.GetComponent<CharterScript>().enabled = false;
+                GetComponent<CharterScript>().enabled = false;
                 transform.LookAt(hero.transform.position);
                 if (distance < 0.9)
                 {
@@ -102,7 +102,7 @@ public class attacking3 : MonoBehaviour
             }
             else
             {
-                this.transform.gameObject.GetComponent<CharterScript>().enabled = true;
+                GetComponent<CharterScript>().enabled = true;
                 this.transform.GetComponent<Animation>().CrossFade("walk");
                 StopCoroutine("AttackOnHero");
                 StopCoroutine("herohit");
@@ -114,7 +114,7 @@ public class attacking3 : MonoBehaviour
             StopCoroutine("herohit");
             // Disabling stops Update, so nothing here runs again once this level's enemy is
             // killed.
-            this.transform.gameObject.GetComponent<attacking3>().enabled = false;
+            GetComponent<attacking3>().enabled = false;
         }
 
     }
@@ -135,7 +135,7 @@ public class attacking3 : MonoBehaviour
 
         // The short delay makes the hero's reaction follow the start of the attack animation.
         yield return new WaitForSeconds(0.2f);
-        anim = hero.gameObject.GetComponent<Animation>();
+        anim = hero.GetComponent<Animation>();
         herohealth.lifecount++;
         if (lifeCount <= 4)
         {

@@ -75,7 +75,7 @@ public class attacking6 : MonoBehaviour
                 // At 60 fps this is 2 / 60, about 0.033 units per frame.
                 float step = speed * Time.deltaTime;
                 // Turned off so its own movement does not fight the chase.
-                this.transform.gameObject.GetComponent<CharterScript>().enabled = false;
+                GetComponent<CharterScript>().enabled = false;
                 transform.LookAt(hero.transform.position);
                 if (distance < 0.9)
                 {
@@ -101,7 +101,7 @@ public class attacking6 : MonoBehaviour
             }
             else
             {
-                this.transform.gameObject.GetComponent<CharterScript>().enabled = true;
+                GetComponent<CharterScript>().enabled = true;
                 this.transform.GetComponent<Animation>().CrossFade("walk");
                 StopCoroutine("AttackOnHero");
                 StopCoroutine("herohit");
@@ -113,7 +113,7 @@ public class attacking6 : MonoBehaviour
             StopCoroutine("herohit");
             // Disabling stops Update, so nothing here runs again once this level's enemy is
             // killed.
-            this.transform.gameObject.GetComponent<attacking6>().enabled = false;
+            GetComponent<attacking6>().enabled = false;
         }
 
     }
@@ -134,7 +134,7 @@ public class attacking6 : MonoBehaviour
 
         // The short delay makes the hero's reaction follow the start of the attack animation.
         yield return new WaitForSeconds(0.2f);
-        anim = hero.gameObject.GetComponent<Animation>();
+        anim = hero.GetComponent<Animation>();
         herohealth.lifecount++;
         if (lifeCount <= 4)
         {

@@ -69,7 +69,7 @@ public class attacking7 : MonoBehaviour
 			// to CharterScript.
 			if (distance <= 4 && b_enemychecker == false) {
 				float step = speed * Time.deltaTime;
-				this.transform.gameObject.GetComponent<CharterScript> ().enabled = false;
+				GetComponent<CharterScript> ().enabled = false;
 				transform.LookAt (hero.transform.position);
 			
 				if (distance < 0.9) {
@@ -92,7 +92,7 @@ public class attacking7 : MonoBehaviour
 				}
 			}
 			else {
-				this.transform.gameObject.GetComponent<CharterScript> ().enabled = true;		
+				GetComponent<CharterScript> ().enabled = true;		
 				GetComponent<Animation> ().CrossFade ("walk");
 				StopCoroutine ("AttackOnHero");
 				StopCoroutine ("herohit");
@@ -102,7 +102,7 @@ public class attacking7 : MonoBehaviour
 			StopCoroutine ("AttackOnHero");
 			StopCoroutine ("herohit");
 			// Turning this component off stops Update, so the kill flag is acted on only once.
-			this.transform.gameObject.GetComponent<attacking7> ().enabled = false;	
+			GetComponent<attacking7> ().enabled = false;	
 		
 		}
 
@@ -130,7 +130,7 @@ public class attacking7 : MonoBehaviour
 	{
 		
 		yield return new WaitForSeconds (0.2f);
-		anim = hero.gameObject.GetComponent<Animation> ();
+		anim = hero.GetComponent<Animation> ();
 
 		// Each strike raises the shared counter that herohealth checks every frame. At 7 all icons
 		// are grey and the level ends.

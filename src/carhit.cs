@@ -31,10 +31,10 @@ public static bool enemy1dead = false;
 
 			// Turning off the collider, attack and movement scripts and the controller before the
 			// death animation leaves the zombie inert while it plays.
-			Enemy1.gameObject.GetComponent<BoxCollider>().enabled = false;
-			Enemy1.gameObject.GetComponent<attacking>().enabled = false;
-			Enemy1.gameObject.GetComponent<CharterScript>().enabled = false;
-			Enemy1.gameObject.GetComponent<CharacterController>().enabled = false;
+			Enemy1.GetComponent<BoxCollider>().enabled = false;
+			Enemy1.GetComponent<attacking>().enabled = false;
+			Enemy1.GetComponent<CharterScript>().enabled = false;
+			Enemy1.GetComponent<CharacterController>().enabled = false;
 
 
 			Enemy1.transform.GetComponent<Animation>().CrossFade("death");

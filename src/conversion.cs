@@ -113,7 +113,7 @@ kickbtn = kickbtn3;
 
 
 
-	MainCamera.gameObject.GetComponent<Camera>().enabled = false;
+	MainCamera.GetComponent<Camera>().enabled = false;
 	joystick.SetActive(false);
 	punchbtn.SetActive(false);
 	kickbtn.SetActive(false);
@@ -148,7 +148,7 @@ public void f_rebootbtn ()
 	joystick.SetActive(true);
 	punchbtn.SetActive(true);
 	kickbtn.SetActive(true);
-	MainCamera.gameObject.GetComponent<Camera>().enabled = true;
+	MainCamera.GetComponent<Camera>().enabled = true;
 	carCamera.SetActive(false);
 	race.GetComponent<Image>().enabled = false;
 	brake.GetComponent<Image>().enabled = false;

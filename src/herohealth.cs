@@ -42,23 +42,22 @@ public class herohealth : MonoBehaviour {
 		
 			if (lifecount == 1) {
 				
-				life1.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
-				life1.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life1.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			if (lifecount == 2) {
-				life2.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life2.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			if (lifecount == 3) {
-				life3.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life3.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			if (lifecount == 4) {
-				life4.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life4.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			if (lifecount == 5) {
-				life5.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life5.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			if (lifecount == 6) {
-				life6.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+				life6.GetComponent<Renderer> ().material = theNewMaterial;
 			}
 			// Checked every frame while the count stays at 7, so lifeEnd limits the failure
 			// sequence to one run.
@@ -68,7 +67,7 @@ public class herohealth : MonoBehaviour {
 			joystick3.SetActive(false);
 				punchbtn.SetActive (false);
 				kickbtn.SetActive (false);
-			life7.gameObject.GetComponent<Renderer> ().material = theNewMaterial;
+			life7.GetComponent<Renderer> ().material = theNewMaterial;
 			if (!lifeEnd) {
 				// Setting these flags makes enemy scripts 1 to 7 stop their attacks and turn
 				// themselves off.
@@ -102,7 +101,7 @@ public class herohealth : MonoBehaviour {
 		superman.GetComponent<Animation> ().CrossFade ("death");
 
 		yield return new WaitForSeconds (4f);
-		this.transform.gameObject.GetComponent<GameDialogs> ().Dia_Failed ();
+		GetComponent<GameDialogs> ().Dia_Failed ();
 		// The cash earned this level is added to the saved total before the game is frozen.
 		PlayerPrefs.SetInt ("myCash3", PlayerPrefs.GetInt ("myCash3") + DestroyThing.cash);
 

@@ -44,12 +44,12 @@ public class maincharacter : MonoBehaviour
 	void OnTriggerEnter(Collider col)
 	{
 	
-		if(col.GetComponent<Collider>().name=="Cubecollidecar")
+		if(col.name=="Cubecollidecar")
 		{
 		 count =1;
 			// Turns off the car's boarding box, so the switch to driving is not repeated while the
 			// player stays inside it.
-			col.GetComponent<Collider>().transform.GetComponent<BoxCollider>().enabled=false;
+			col.GetComponent<BoxCollider>().enabled=false;
             canvas.SetActive(true);
             carcamera.SetActive(true);
             joystick.SetActive(false);
@@ -66,11 +66,11 @@ public class maincharacter : MonoBehaviour
 			character.SetActive(false);
 			pizzalady.SetActive(true);
 		}
-		if(col.GetComponent<Collider>().name=="Parkingpizadelivery")
+		if(col.name=="Parkingpizadelivery")
 		{
 			StartCoroutine("lvlcomplete");
 		}
-		if(col.GetComponent<Collider>().name=="Parkingpizadelivery2")
+		if(col.name=="Parkingpizadelivery2")
 		{
 			joystick.SetActive(false);
 			arrowmen.SetActive(false);

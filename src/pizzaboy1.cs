@@ -26,7 +26,7 @@ public class pizzaboy1 : MonoBehaviour {
 		pizza.SetActive(true);
 		animationBaba.GetComponent<Animation>().Play("idlebaba");
         yield return new WaitForSeconds(10.7f);
-        Destroy(transform.gameObject);
+        Destroy(gameObject);
 	}
 
 }

@@ -31,7 +31,7 @@ public class trollypick : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col)
 	{
-		if(col.GetComponent<Collider>().name =="trollylight")
+		if(col.name =="trollylight")
 		{
 			heicalcollision.parkingcounter=2;
 			counter=1;
@@ -41,7 +41,7 @@ public class trollypick : MonoBehaviour {
 		trollylight.SetActive(false);
 		trolly.SetActive(true);
 		}
-		if(col.GetComponent<Collider>().name=="cubecarcollide")
+		if(col.name=="cubecarcollide")
 		{
 			cararrow.SetActive(true);
 			counter =113;
@@ -54,12 +54,12 @@ public class trollypick : MonoBehaviour {
 			personarrow.SetActive(false);
 			trollycarcollide.SetActive(false);
 		}
-		if(col.GetComponent<Collider>().name=="girlpickfruit")
+		if(col.name=="girlpickfruit")
 		{
 			counter=2;
 			moveturnjoystick.SetActive(false);
 			// Hides the aisle trigger itself, so this pick sequence cannot start a second time.
-			col.GetComponent<Collider>().gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			GetComponent<Animation>().CrossFade("idle");
 			// Snaps the player to the reference's X, Z and rotation. The current height is kept.
 			transform.position = new Vector3(parkingRef.transform.position.x,transform.position.y,parkingRef.transform.position.z);
@@ -68,21 +68,21 @@ public class trollypick : MonoBehaviour {
 			
 			StartCoroutine("fruitpick");
 		}
-		if(col.GetComponent<Collider>().name=="girlpickoil")
+		if(col.name=="girlpickoil")
 		{
 			counter=3;
 			moveturnjoystick.SetActive(false);
-			col.GetComponent<Collider>().gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			GetComponent<Animation>().CrossFade("idle");
 			transform.position = new Vector3(parkingRefoil.transform.position.x,transform.position.y,parkingRefoil.transform.position.z);
 			transform.rotation=parkingRefoil.transform.rotation;
 			GameObject.FindWithTag("MainCamera").SendMessageUpwards("SetTar3");
 			StartCoroutine("oilpick");
 		}
-		if(col.GetComponent<Collider>().name=="trollycashcounter")
+		if(col.name=="trollycashcounter")
 		{
 			moveturnjoystick.SetActive(false);
-			col.GetComponent<Collider>().gameObject.SetActive(false);
+			col.gameObject.SetActive(false);
 			trollycashcponter.SetActive(false);
 		    GetComponent<Animation>().CrossFade("idle");
 			transform.position = new Vector3(parkingcash.transform.position.x,transform.position.y,parkingcash.transform.position.z);
