@@ -72,11 +72,11 @@ public class CarController : MonoBehaviour
 	public float forceStrength;
 
 	// Use this for initialization
-		bool sir=false, camS = false;
+		bool sir=false, innerCameraOn = false;
 	void Start ()
 	{
 		sir = false;
-		camS = false;
+		innerCameraOn = false;
 		levels = Application.loadedLevel;
 		isGameStart = true;
 		yamount = 0;
@@ -96,19 +96,19 @@ public class CarController : MonoBehaviour
 		flag = false;
 		// Each pad keeps its height and depth, and its x is moved in from the right screen edge by
 		// Utils.getX(70), (180) and (100).
-		Vector3 temp = hcamera.WorldToScreenPoint (GasPad.transform.position);
-		    temp.x = Screen.width - Utils.getX (70);
-		Vector3 t2 = hcamera.ScreenToWorldPoint (temp);
-				GasPad.transform.position = t2;
+		Vector3 screenPoint = hcamera.WorldToScreenPoint (GasPad.transform.position);
+		    screenPoint.x = Screen.width - Utils.getX (70);
+		Vector3 worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+				GasPad.transform.position = worldPoint;
 		
-		temp = hcamera.WorldToScreenPoint (BreakPad.transform.position);
-		    temp.x = Screen.width - Utils.getX (180);
-		t2 = hcamera.ScreenToWorldPoint (temp);
-			BreakPad.transform.position = t2;
-		temp = hcamera.WorldToScreenPoint (GearPad.transform.position);
-		    temp.x = Screen.width - Utils.getX (100);
-		t2 = hcamera.ScreenToWorldPoint (temp);
-				GearPad.transform.position = t2;
+		screenPoint = hcamera.WorldToScreenPoint (BreakPad.transform.position);
+		    screenPoint.x = Screen.width - Utils.getX (180);
+		worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+			BreakPad.transform.position = worldPoint;
+		screenPoint = hcamera.WorldToScreenPoint (GearPad.transform.position);
+		    screenPoint.x = Screen.width - Utils.getX (100);
+		worldPoint = hcamera.ScreenToWorldPoint (screenPoint);
+				GearPad.transform.position = worldPoint;
 		
 
 		// Example: the default of 15 gives 270 / 15 = 18.
@@ -248,15 +248,15 @@ void Update ()
 						}
 						if(hit.collider.gameObject == cameraS)
 						{
-							if(!camS)
+							if(!innerCameraOn)
 							{
 							inerCam.SetActive(true);
-							camS = true;
+							innerCameraOn = true;
 							}
-							else if(camS)
+							else if(innerCameraOn)
 							{
 								inerCam.SetActive(false);
-								camS = false;
+								innerCameraOn = false;
 							}
 						}
 						if (hit.collider.gameObject == GearPad) {
@@ -354,15 +354,15 @@ void Update ()
 							}
 							if(hit.collider.gameObject == cameraS)
 							{
-								if(!camS)
+								if(!innerCameraOn)
 								{
 									inerCam.SetActive(true);
-									camS = true;
+									innerCameraOn = true;
 								}
-								else if(camS)
+								else if(innerCameraOn)
 								{
 									inerCam.SetActive(false);
-									camS = false;
+									innerCameraOn = false;
 								}
 
 							}

@@ -13,12 +13,12 @@ public class CollisionDetection : MonoBehaviour
     /// <summary>
     /// These are static so they survive across instances. Start resets them each level load.
     /// </summary>
-    static bool val = false;
+    static bool rewardGiven = false;
     static bool val2 = false;
 
     void Start()
     {
-        val = false;
+        rewardGiven = false;
         val2 = false;
         playerCube.SetActive(false);
     }
@@ -37,11 +37,11 @@ public class CollisionDetection : MonoBehaviour
             Debug.Log(hit.collider.name);
             // The 100 cash reward is given once per level load, however often the destination is
             // touched.
-            if (!val)
+            if (!rewardGiven)
             {
                 PlayerPrefs.SetInt("myCash", PlayerPrefs.GetInt("myCash") + 100);
                 tmCash.text = PlayerPrefs.GetInt("myCash").ToString();
-                val = true;
+                rewardGiven = true;
                 
                 // Freezes time-scaled motion behind the success dialog.
                 Time.timeScale = 0.0f;

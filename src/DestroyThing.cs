@@ -21,7 +21,7 @@ public class DestroyThing : MonoBehaviour
     public Material newMaterial;
     void Start()
     {
-        enemycount1 = false;
+        enemyBonusPaid = false;
         roadblk = false;
         telephone = false;
         signal = false;
@@ -39,7 +39,7 @@ public class DestroyThing : MonoBehaviour
     private GameObject car,clone,clone2,clone3,clone4,clone5;
     
     static bool telephone, dustbin, signal,roadblk;
-    static bool enemycount1;
+    static bool enemyBonusPaid;
     public static int cash;
 
     public TextMesh TotalCash;
@@ -48,13 +48,13 @@ public class DestroyThing : MonoBehaviour
 
     void Update()
     {
-		// The enemy bonus of 50 pays once per level, because enemycount1 is never cleared inside a
-		// level.
+		// The enemy bonus of 50 pays once per level, because enemyBonusPaid is never cleared
+		// inside a level.
 		if(heroattack.EnemyCount==1 || carhit.enemy1dead)
 		{
-			if(!enemycount1)
+			if(!enemyBonusPaid)
 			{
-				enemycount1 = true;
+				enemyBonusPaid = true;
 				StartCoroutine("coindisable4");
 			}
 		}

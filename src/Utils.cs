@@ -7,8 +7,8 @@ public class Utils
 	/// 1080-high screen gives 540.
 	/// </summary>
 	public static float getY (float valY) {
-			float getparcentageOfWidth = (valY / 480) * 100;
-			return ((getparcentageOfWidth / 100) * Screen.height );
+			float percentageOfHeight = (valY / 480) * 100;
+			return ((percentageOfHeight / 100) * Screen.height );
 	}
 
 	/// <summary>
@@ -16,8 +16,8 @@ public class Utils
 	/// the same values.
 	/// </summary>
 	public static float getX (float valX) {
-			float getparcentageOfWidth = (valX / 800) * 100;
-			return ((getparcentageOfWidth / 100) * Screen.width );
+			float percentageOfWidth = (valX / 800) * 100;
+			return ((percentageOfWidth / 100) * Screen.width );
 	}
 
 
@@ -25,14 +25,14 @@ public class Utils
 	//Percent of screen%
 	public static float percX(float valX){
 		
-		float getparcentageOfWidth = (valX / 800) * 100;
-		return ((getparcentageOfWidth / 100) * Screen.width );
+		float percentageOfWidth = (valX / 800) * 100;
+		return ((percentageOfWidth / 100) * Screen.width );
 		
 	}
 	public static float percY(float valY){
 		
-		float getparcentageOfWidth = (valY / 480) * 100;
-		return ((getparcentageOfWidth / 100) * Screen.height );
+		float percentageOfHeight = (valY / 480) * 100;
+		return ((percentageOfHeight / 100) * Screen.height );
 		
 	}
 

@@ -22,7 +22,7 @@ private bool status;
 	/// Number of scoops needed per level, indexed by build index; scenes 0 to 2 need 0, which
 	/// Counter never equals after a tap.
 	/// </summary>
-	int[] pictimeCal = new int[] { 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1,1,1,1 };
+	int[] picksPerLevel = new int[] { 0, 0, 0, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1,1,1,1 };
 	public int howManyTimesPick;
 	private int Counter;
 	public GameObject fillAgainTextMesh;
@@ -36,7 +36,7 @@ private bool status;
 		}
 
 
-		howManyTimesPick = pictimeCal[Application.loadedLevel];
+		howManyTimesPick = picksPerLevel[Application.loadedLevel];
 		fillAgainTextMeshPos = fillAgainTextMesh.transform.localPosition;
 		yamount = 0;
 		isjoystickup = true;

@@ -3,11 +3,11 @@ using System.Collections;
 
 public class woodcol : MonoBehaviour {
 	private Camera cam;
-	private bool b;
+	private bool levelFailed;
 	// Use this for initialization
 	void Start () {
 	cam = GameObject.FindWithTag("MainCamera").GetComponent<Camera>();
-		b=false;
+		levelFailed=false;
 	}
 	
 	void Update () {
@@ -31,9 +31,9 @@ public class woodcol : MonoBehaviour {
 		Time.timeScale=0;
 		Debug.Log("level failed");
 		cam.GetComponent<GameDialogs>().Dia_Failed();
-		if(!b)
+		if(!levelFailed)
 		{
-			b=true;
+			levelFailed=true;
 		}
 	}
 }
